@@ -12,11 +12,17 @@ public class AudioManager : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Plays one of the clips, picked at random.
+    /// </summary>
     public void Play()
     {
+        Play(Random.Range(0, clips.Count));
     }
 
     public void Play(int index)
     {
+        audio.clip = clips[index];
+        audio.Play();
     }
 }

@@ -11,8 +11,9 @@ using Xunit;
 public abstract class GameTest {
 	protected GameTest() {
 		Engine.Reset();
-		foreach (var type in new[] { typeof(PersistentPlayerStats), typeof(PlayerStats), typeof(EventRouter) })
-			type.TypeInitializer.Invoke(null, null);
+		PersistentPlayerStats.PlayerPerceivedWeight = PersistentPlayerStats.NpcPerceivedWeight = PersistentPlayerStats.PlayerActualWeight = 50;
+		PersistentPlayerStats.timesPassedOut = PlayerStats.eatenFoodUnits = 0;
+		EventRouter.Clear();
 	}
 
 	protected static string Level { get { return Levels.Names[Engine.loadedLevel]; } }

@@ -101,7 +101,7 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode {
-		None, Return, Space, KeypadEnter, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7,
+		Return, Space, KeypadEnter, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7,
 	}
 
 	public static class Input {
@@ -112,7 +112,7 @@ namespace UnityEngine {
 	}
 
 	public enum CursorMode {
-		Auto, ForceSoftware,
+		Auto,
 	}
 
 	public static class Cursor {
@@ -143,7 +143,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return Engine.FrameStep; } }
-		public static float time { get { return Engine.time; } }
 	}
 
 	public static class Mathf {

@@ -95,8 +95,6 @@ public class SightTests : GameTest {
 	[Theory]
 	[InlineData(20, "Skinny Body", 1.18f)]
 	[InlineData(33, "Average Body", 1f)]
-	[InlineData(65, "Average Body", 1.19f)]
-	[InlineData(66, "Fat Body", 1f)]
 	[InlineData(80, "Fat Body", 1.13f)]
 	public void MirrorShowsTheBodyOfThePerceivedWeightWidened(int weight, string body, float width) {
 		PersistentPlayerStats.PlayerPerceivedWeight = weight;

@@ -18,27 +18,25 @@ public class PlayerStats : MonoBehaviour {
 	}
 
 	public Plate foodSpawner;
+	// Kept so OnDestroy removes the same handlers that Start subscribed.
+	System.Action<Events> onFoodModeOn, onFoodModeOff;
 
 	// Use this for initialization
 	public void Start () {
 		foodSpawner.gameObject.SetActive (false);
 		// Removes every existing subscription, not just this object's, before subscribing.
 		EventRouter.Clear ();
-		EventRouter.Subscribe (Events.FoodModeOn, (evt) => {
+		EventRouter.Subscribe (Events.FoodModeOn, onFoodModeOn = (evt) => {
 			TurnOnEatMode ();
 		});
-		EventRouter.Subscribe (Events.FoodModeOff, (evt) => {
+		EventRouter.Subscribe (Events.FoodModeOff, onFoodModeOff = (evt) => {
 			TurnOffEatMode ();
 		});
 	}
 	
 	public void OnDestroy () {
-		EventRouter.Unsubscribe (Events.FoodModeOn, (evt) => {
-			TurnOnEatMode ();
-		});
-		EventRouter.Unsubscribe (Events.FoodModeOff, (evt) => {
-			TurnOffEatMode ();
-		});
+		EventRouter.Unsubscribe (Events.FoodModeOn, onFoodModeOn);
+		EventRouter.Unsubscribe (Events.FoodModeOff, onFoodModeOff);
 	}
 
 	// Update is called once per frame

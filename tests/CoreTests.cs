@@ -75,7 +75,7 @@ public class TorviViaTests : GameTest {
 		Assert.Equal(new Vector3(-1f, 2f, 3f), g.transform.localScale);
 		g.FlipHorizontal();
 		g.FlipVertical();
-		Assert.Equal(new Vector3(1f, 2f, -3f), g.transform.localScale);
+		Assert.Equal(new Vector3(1f, -2f, 3f), g.transform.localScale);
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ namespace TorviVia.Unity {
 			obj.transform.localScale = new Vector3(-obj.transform.localScale.x, obj.transform.localScale.y, obj.transform.localScale.z);
 		}
 		public static void FlipVertical (this GameObject obj) {
-			obj.transform.localScale = new Vector3(obj.transform.localScale.x, obj.transform.localScale.y, -obj.transform.localScale.z);
+			obj.transform.localScale = new Vector3(obj.transform.localScale.x, -obj.transform.localScale.y, obj.transform.localScale.z);
 		}
 	}
 }

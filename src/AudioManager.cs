@@ -8,10 +8,6 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public List<AudioClip> clips = new List<AudioClip>();
 
-    public AudioManager()
-    {
-    }
-
     /// <summary>
     /// Plays one of the clips, picked at random.
     /// </summary>

@@ -55,27 +55,27 @@ public class CharacterInMirror : MonoBehaviour {
                 skinnyBody.SetActive(false);
                 // Hidden bodies go back to scale 1 so a width from an earlier scene does not carry
                 // over.
-                skinnyBody.transform.localScale = new Vector3(1f, 1f, 1f);
+                skinnyBody.transform.localScale = Vector3.one;
                 fatBody.SetActive(false);
-                fatBody.transform.localScale = new Vector3(1f, 1f, 1f);
+                fatBody.transform.localScale = Vector3.one;
                 mediumBody.SetActive(true);
                 mediumBody.transform.localScale = new Vector3(bodyScale, 1f, 1f);
                 break;
             case MirrorBodyType.Fat:
                 skinnyBody.SetActive(false);
-                skinnyBody.transform.localScale = new Vector3(1f, 1f, 1f);
+                skinnyBody.transform.localScale = Vector3.one;
                 fatBody.SetActive(true);
                 fatBody.transform.localScale = new Vector3(bodyScale, 1f, 1f);
                 mediumBody.SetActive(false);
-                mediumBody.transform.localScale = new Vector3(1f, 1f, 1f);
+                mediumBody.transform.localScale = Vector3.one;
                 break;
             case MirrorBodyType.Skinny:
                 skinnyBody.SetActive(true);
                 skinnyBody.transform.localScale = new Vector3(bodyScale, 1f, 1f);
                 fatBody.SetActive(false);
-                fatBody.transform.localScale = new Vector3(1f, 1f, 1f);
+                fatBody.transform.localScale = Vector3.one;
                 mediumBody.SetActive(false);
-                mediumBody.transform.localScale = new Vector3(1f, 1f, 1f);
+                mediumBody.transform.localScale = Vector3.one;
                 break;
             default:
                 break;

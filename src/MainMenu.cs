@@ -4,23 +4,23 @@ public class MainMenu : MonoBehaviour {
 
 	public Collider col;
 
-	private bool ok = false;
+	private bool mouseOver = false;
 	public Texture2D buttonDown;
 	private bool once = false;
 
 	private void OnMouseEnter() {
-		ok = true;
+		mouseOver = true;
 	}
 
 	private void OnMouseExit() {
-		ok = false;
+		mouseOver = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 
-		if (ok == true) {
+		if (mouseOver == true) {
 			if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1)) {
 
 				renderer.material.mainTexture = buttonDown;
